@@ -168,6 +168,21 @@ namespace AltaFen
         }
 
         [
+        Description("条码边框样式"),
+        DefaultValue(typeof(enumBorderStyle),"bsNoBorder"),
+        Category("Barcode")
+        ]
+        public new enumBorderStyle BorderStyle
+        {
+            get{return this.borderStyle;}
+            set
+            {
+                this.borderStyle=value;
+                this.Invalidate();
+            }
+        }
+
+        [
         Description("控件背景色"),
         Category("Barcode")
         ]
@@ -671,6 +686,61 @@ namespace AltaFen
 			return true;
 		}
 
+		private int ecc430c11e141c68(int table,string ch)
+		{//字符在编码表中的行号，不在表中时为-1
+			string[,] rows=null;
+			switch(table)
+			{
+				case 0:
+					rows=Constants.CodaBarTable;
+					break;
+				case 1:
+					rows=Constants.Code11Table;
+					break;
+				case 2:
+					if(ch[0]>=' ' && ch[0]<=127)
+						return ch[0]-32;
+					if(ch[0]>=195 && ch[0]<=202)
+						return ch[0]-100;
+					return -1;
+				case 6:
+					rows=Constants.Code39Table;
+					break;
+				case 8:
+					rows=Constants.Code93Table;
+					break;
+				case 40:
+					rows=Constants.EANLeftATable;
+					break;
+				case 42:
+					rows=Constants.EANRightTable;
+					break;
+				case 43:
+					rows=Constants.UPCALeftTable;
+					break;
+				case 44:
+					rows=Constants.UPCARightTable;
+					break;
+				case 45:
+					rows=Constants.UPCEANEvenTable;
+					break;
+				case 46:
+					rows=Constants.UPCEANOddTable;
+					break;
+				case 47:
+					rows=Constants.Table25;
+					break;
+				default:
+					return -1;
+			}
+			for(int i=0;i<rows.GetLength(0);i++)
+			{
+				if(rows[i,0]==ch)
+					return i;
+			}
+			return -1;
+		}
+
 		private bool ValidateData()
 		{
 			bool valid=true;
@@ -731,6 +801,11 @@ namespace AltaFen
 					valid=this.IsNumeric(this.data,11);
 					if(!valid)
 						this.errorMessage="11 digits are expected.";
+					else if(this.symbology==23 && this.GetUpceDigits()==null)
+					{
+						this.errorMessage="No UPC-E zero suppression fits.";
+						valid=false;
+					}
 					break;
 				case 10:
 					valid=this.IsNumeric(this.data,12);
@@ -961,6 +1036,14 @@ namespace AltaFen
 			}
 		}
 
+		private void a7a441e9d4de36b0(bool solid)
+		{//画边框，solid为false时为虚线
+			this.pen=new Pen(this.barColor);
+			if(!solid)
+				this.pen.DashStyle=DashStyle.Dash;
+			this.graphics.DrawRectangle(this.pen,this.originX,this.originY,this.drawWidth-1,this.drawHeight-1);
+		}
+
 		private void DrawSupplement2()
 		{
 			double start=this.currentX;
@@ -969,10 +1052,11 @@ namespace AltaFen
 			this.supplementStartX=this.currentX;
 			this.DrawPattern("bwb","112",this.textFont.Height,this.textFont.Height/2-this.textAreaHeight);
 			char[] digits=this.supplement.ToCharArray();
+			char[] parity=new string[]{"OO","OE","EO","EE"}[Convert.ToInt16(this.supplement)%4].ToCharArray();
 			for(int i=0;i<2;i++)
 			{
 				string digit=""+digits[i];
-				if(digits[i]!='E')
+				if(parity[i]!='E')
 				{
 					int index=this.ecc430c11e141c68(46,digit);
 					this.DrawPattern("wbwb",Constants.UPCEANOddTable[index,1],this.textFont.Height,this.textFont.Height/2-this.textAreaHeight);
@@ -1048,6 +1132,16 @@ namespace AltaFen
 			if(check!=0)
 				check=10-check;
 			return System.Convert.ToChar(check+48);
+		}
+
+		private void a2d1265b709cbcff()
+		{//Codabar
+			char[] chars=(""+this.codaBarStartChar+this.data+this.codaBarEndChar).ToCharArray();
+			for(int i=0;i<chars.Length;i++)
+			{
+				int index=this.ecc430c11e141c68(0,""+chars[i]);
+				this.DrawPattern("bwbwbwbw",Constants.CodaBarTable[index,1]+"n",0,-this.textAreaHeight);
+			}
 		}
 
 		private void DrawCode11()
@@ -1441,6 +1535,103 @@ namespace AltaFen
 			return (this.FindControlChar(start)<this.FindLowerCase(start)) ? 'A' : 'B';
 		}
 
+		private void bb()
+		{//Code 39
+			int sum=0;
+			char[] chars=this.data.ToCharArray();
+			this.DrawPattern("bwbwbwbwbw",Constants.Code39Table[43,1]+"n",0,-this.textAreaHeight);
+			for(int i=0;i<chars.Length;i++)
+			{
+				int index=this.ecc430c11e141c68(6,""+chars[i]);
+				this.DrawPattern("bwbwbwbwbw",Constants.Code39Table[index,1]+"n",0,-this.textAreaHeight);
+				sum+=index;
+			}
+			if(this.checkDigit)
+			{
+				this.DrawPattern("bwbwbwbwbw",Constants.Code39Table[sum%43,1]+"n",0,-this.textAreaHeight);
+				if(!this.measureOnly && this.checkDigitToText)
+					this.displayText=this.data+Constants.Code39Table[sum%43,0];
+			}
+			this.DrawPattern("bwbwbwbwb",Constants.Code39Table[43,1],0,-this.textAreaHeight);
+		}
+
+		private void bc()
+		{//Code 39 full ASCII
+			string text=this.data;
+			this.data="";
+			for(int i=0;i<text.Length;i++)
+				this.data+=Constants.Code39ExtTable[text[i]];
+			this.bb();
+			this.data=text;
+			this.displayText=text;
+		}
+
+		private void c24dc3dff36d323e()
+		{//Code 93
+			int count=this.data.Length;
+			int[] values=new int[count+2];
+			char[] chars=this.data.ToCharArray();
+			for(int i=0;i<count;i++)
+				values[i]=this.ecc430c11e141c68(8,""+chars[i]);
+			for(int maxWeight=20;maxWeight>=15;maxWeight-=5)
+			{//检验字符C的权为1至20，K的权为1至15
+				int sum=0;
+				for(int i=0;i<count;i++)
+					sum+=values[i]*((count-1-i)%maxWeight+1);
+				values[count++]=sum%47;
+			}
+			this.DrawPattern("bwbwbw","111141",0,-this.textAreaHeight);
+			for(int i=0;i<count;i++)
+				this.DrawPattern("bwbwbw",Constants.Code93Table[values[i],1],0,-this.textAreaHeight);
+			this.DrawPattern("bwbwbwb","1111411",0,-this.textAreaHeight);
+		}
+
+		private void ae7e52c9710b3493()
+		{//EAN-13
+			int index=0;
+			if(this.measureOnly)
+				this.data=this.data+this.CalculateCheckDigit(this.data);
+			this.DrawPattern("bwb","nnn",0,this.textFont.Height/2-this.textAreaHeight);
+			this.leftTextStart=this.currentX;
+			char[] chars=this.data.ToCharArray();
+			char[] parity=Constants.EAN13ParityTable[chars[0]-48].ToCharArray();
+			for(int i=1;i<13;i++)
+			{
+				string digit=""+chars[i];
+				if(i>6)
+				{
+					index=this.ecc430c11e141c68(42,digit);
+					this.DrawPattern("bwbw",Constants.EANRightTable[index,1],0,-this.textAreaHeight);
+				}
+				else if(parity[i-1]!='E')
+				{
+					index=this.ecc430c11e141c68(40,digit);
+					this.DrawPattern("wbwb",Constants.EANLeftATable[index,1],0,-this.textAreaHeight);
+				}
+				else
+				{
+					index=this.ecc430c11e141c68(45,digit);
+					this.DrawPattern("wbwb",Constants.UPCEANEvenTable[index,1],0,-this.textAreaHeight);
+				}
+				if(i==6)
+				{
+					this.leftTextEnd=this.currentX+this.moduleWidth;
+					this.DrawPattern("wbwbw","nnnnn",0,this.textFont.Height/2-this.textAreaHeight);
+					this.rightTextStart=this.currentX-this.moduleWidth;
+				}
+			}
+			this.rightTextEnd=this.currentX;
+			this.DrawPattern("bwb","nnn",0,this.textFont.Height/2-this.textAreaHeight);
+			this.barcodeEndX=this.currentX;
+			if(this.supplementType==1)
+			{
+				this.DrawSupplement2();
+				return;
+			}
+			if(this.supplementType==2)
+				this.DrawSupplement5();
+		}
+
 		private void DrawEan8()
 		{
 			int index=0;
@@ -1606,7 +1797,7 @@ namespace AltaFen
 			this.displayText=this.data;
 			if(this.checkDigit)
 			{
-				this.DrawPattern("bwbwbwb",Constants.MSITable[sum,1],0,-this.textAreaHeight);
+				this.DrawPattern("bwbwbwbw",Constants.MSITable[sum,1],0,-this.textAreaHeight);
 				if(!this.measureOnly && this.checkDigitToText)
 					this.displayText=this.displayText+Constants.MSITable[sum,0];
 			}
@@ -1675,8 +1866,10 @@ namespace AltaFen
 		{
 			int[] codes=new int[1000];
 			int count=0;
-			int sum=0;
+			int sum=105+102;
 			this.DrawPattern("bwbwbw","211232",0,-this.textAreaHeight);
+			this.DrawPattern("bwbwbw",Constants.Code128Table[102],0,-this.textAreaHeight);
+			codes[count++]=0;//应用标识符00
 			this.displayText="(00)";
 			this.displayText+=this.data;
 			char[] chars=this.data.ToCharArray();
@@ -1688,7 +1881,7 @@ namespace AltaFen
 					continue;
 				codes[count++]=10*(ch-48)+(chars[i+1]-48);
 			}
-			int weight=1;
+			int weight=2;
 			for(int i=0;i<count;i++)
 			{
 				this.DrawPattern("bwbwbw",Constants.Code128Table[codes[i]],0,-this.textAreaHeight);
@@ -1704,7 +1897,7 @@ namespace AltaFen
 		{
 			int[] codes=new int[1000];
 			int count=0;
-			int sum=0;
+			int sum=105+102;
 			this.DrawPattern("bwbwbw","211232",0,-this.textAreaHeight);
 			this.DrawPattern("bwbwbw",Constants.Code128Table[102],0,-this.textAreaHeight);
 			if(this.measureOnly)
@@ -1718,7 +1911,7 @@ namespace AltaFen
 					continue;
 				codes[count++]=10*(ch-48)+(chars[i+1]-48);
 			}
-			int weight=1;
+			int weight=2;
 			for(int i=0;i<count;i++)
 			{
 				this.DrawPattern("bwbwbw",Constants.Code128Table[codes[i]],0,-this.textAreaHeight);
@@ -1760,6 +1953,57 @@ namespace AltaFen
 			this.rightTextEnd=this.currentX;
 			this.DrawPattern("bwb","nnn",0,this.textFont.Height/2-this.textAreaHeight);
 			this.barcodeEndX=this.currentX;
+			if(this.supplementType==1)
+			{
+				this.DrawSupplement2();
+				return;
+			}
+			if(this.supplementType==2)
+				this.DrawSupplement5();
+		}
+
+		private string GetUpceDigits()
+		{//按UPC-E的四条消零规则求六位数字，无规则可用时为null
+			string maker=this.data.Substring(1,5);
+			string product=this.data.Substring(6,5);
+			if(maker[3]=='0' && maker[4]=='0' && maker[2]<='2' && product.StartsWith("00"))
+				return maker.Substring(0,2)+product.Substring(2,3)+maker[2];
+			if(maker.EndsWith("00") && product.StartsWith("000"))
+				return maker.Substring(0,3)+product.Substring(3,2)+"3";
+			if(maker[4]=='0' && product.StartsWith("0000"))
+				return maker.Substring(0,4)+product[4]+"4";
+			if(product.StartsWith("0000") && product[4]>='5')
+				return maker+product[4];
+			return null;
+		}
+
+		private void bn()
+		{//UPC-E
+			char system=(char)(48+(int)this.upceSystem);
+			string digits=this.GetUpceDigits();
+			char check=this.CalculateCheckDigit(system+this.data.Substring(1));
+			char[] parity=("E"+Constants.Suplement5Table[check-48]).ToCharArray();
+			this.DrawPattern("bwb","nnn",0,this.textFont.Height/2-this.textAreaHeight);
+			this.leftTextStart=this.currentX;
+			for(int i=0;i<6;i++)
+			{
+				string digit=digits.Substring(i,1);
+				if((parity[i]=='E')==(system=='0'))
+				{
+					int index=this.ecc430c11e141c68(45,digit);
+					this.DrawPattern("wbwb",Constants.UPCEANEvenTable[index,1],0,-this.textAreaHeight);
+				}
+				else
+				{
+					int index=this.ecc430c11e141c68(46,digit);
+					this.DrawPattern("wbwb",Constants.UPCEANOddTable[index,1],0,-this.textAreaHeight);
+				}
+			}
+			this.rightTextEnd=this.currentX;
+			this.DrawPattern("wbwbwb","nnnnnn",0,this.textFont.Height/2-this.textAreaHeight);
+			this.barcodeEndX=this.currentX;
+			if(!this.measureOnly)
+				this.displayText=system+digits+check;
 			if(this.supplementType==1)
 			{
 				this.DrawSupplement2();
