@@ -518,6 +518,10 @@ namespace AltaFen
 				this.moduleWidth=1;
 			if(this.wideBarWidth<=1)
 				this.wideBarWidth=(int)((double)this.moduleWidth*this.wideToNarrowRatio);
+			if(this.backBrush!=null)
+				this.backBrush.Dispose();
+			if(this.barBrush!=null)
+				this.barBrush.Dispose();
 			this.backBrush=new SolidBrush(this.backColor);
 			this.barBrush=new SolidBrush(this.barColor);
 			if(!this.ValidateData())
@@ -667,6 +671,7 @@ namespace AltaFen
 			this.graphics.Transform=matrix;
 			this.DrawTexts();
 			this.graphics.ResetTransform();
+			matrix.Dispose();
 		}
 
 		private bool IsNumeric(string e,int length)
@@ -767,9 +772,9 @@ namespace AltaFen
 					valid=this.IsNumeric(this.data,7);
 					if(!valid)
 						this.errorMessage="7 digits are expected.";
-					else if(chars[0]!='4' || chars[1]!='9')
+					else if(chars[0]!='4' || (chars[1]!='9' && chars[1]!='5'))
 					{
-						this.errorMessage="The leading 49 is expected.";
+						this.errorMessage="The leading 45 or 49 is expected.";
 						valid=false;
 					}
 					break;
@@ -777,9 +782,9 @@ namespace AltaFen
 					valid=this.IsNumeric(this.data,12);
 					if(!valid)
 						this.errorMessage="12 digits are expected.";
-					else if(chars[0]!='4' || chars[1]!='9')
+					else if(chars[0]!='4' || (chars[1]!='9' && chars[1]!='5'))
 					{
-						this.errorMessage="The leading 49 is expected.";
+						this.errorMessage="The leading 45 or 49 is expected.";
 						valid=false;
 					}
 					break;
@@ -792,7 +797,7 @@ namespace AltaFen
 					}
 					break;
 				case 13:
-					valid=this.IsNumeric(this.data,10);
+					valid=this.IsNumeric(this.data,10) || (length==10 && chars[9]=='X' && this.IsNumeric(this.data.Substring(0,9),9));
 					if(!valid)
 						this.errorMessage="10 digits are expected.";
 					break;
@@ -1042,6 +1047,7 @@ namespace AltaFen
 			if(!solid)
 				this.pen.DashStyle=DashStyle.Dash;
 			this.graphics.DrawRectangle(this.pen,this.originX,this.originY,this.drawWidth-1,this.drawHeight-1);
+			this.pen.Dispose();
 		}
 
 		private void DrawSupplement2()
@@ -1375,7 +1381,7 @@ namespace AltaFen
 			this.DrawPattern("bwbwbw","211232",0,-this.textAreaHeight);
 			for(int i=0;i<length;i++)
 			{
-				if(i==0)
+				if(i==0 && weight==1)
 				{
 					value=102;
 					this.DrawPattern("bwbwbw",Constants.Code128Table[102],0,-this.textAreaHeight);
@@ -2159,6 +2165,10 @@ namespace AltaFen
 						this.moduleWidth=1;
 					if(this.wideBarWidth<=1)
 						this.wideBarWidth=(int)((double)this.moduleWidth*(double)this.wideToNarrowRatio);
+					if(this.backBrush!=null)
+						this.backBrush.Dispose();
+					if(this.barBrush!=null)
+						this.barBrush.Dispose();
 					this.backBrush=new SolidBrush(this.backColor);
 					this.barBrush=new SolidBrush(this.barColor);
 					if(!this.ValidateData())
@@ -2237,9 +2247,13 @@ namespace AltaFen
 			}
 			finally
 			{ System.GC.Collect();}
-			p.Save(FileName,ImgFormat);
-			graphics.Dispose();
-			p.Dispose();
+			try
+			{ p.Save(FileName,ImgFormat);}
+			finally
+			{
+				graphics.Dispose();
+				p.Dispose();
+			}
 		}
 
 		public void SetSize(int Width,int Height)

@@ -30,6 +30,7 @@ public class BarcodeTests
 		reader.Options.TryHarder=true;
 		reader.Options.AssumeCode39CheckDigit=true;
 		reader.Options.UseCode39ExtendedMode=true;
+		reader.Options.AssumeGS1=true;
 		reader.Options.PossibleFormats=new List<BarcodeFormat>{BarcodeFormat.CODABAR,BarcodeFormat.CODE_39,BarcodeFormat.CODE_93,
 			BarcodeFormat.CODE_128,BarcodeFormat.EAN_8,BarcodeFormat.EAN_13,BarcodeFormat.ITF,BarcodeFormat.MSI,BarcodeFormat.UPC_A,BarcodeFormat.UPC_E};
 		Result result=reader.Decode(bitmap);
@@ -96,9 +97,11 @@ public class BarcodeTests
 	[InlineData(enumSymbology.syCode128A,"CODE A","CODE A")]
 	[InlineData(enumSymbology.syCode128B,"Code b","Code b")]
 	[InlineData(enumSymbology.syCode128C,"12345","12345")]
-	[InlineData(enumSymbology.syEAN128,"10ABC12345","10ABC12345")]
+	[InlineData(enumSymbology.syEAN128,"10ABC12345","]C110ABC12345")]
+	[InlineData(enumSymbology.syEAN128,"ABC123","]C1ABC123")]
 	[InlineData(enumSymbology.syEAN8,"9638507","96385074")]
 	[InlineData(enumSymbology.syJAN8,"4912345","49123456")]
+	[InlineData(enumSymbology.syJAN8,"4512345","45123450")]
 	[InlineData(enumSymbology.syInterleaved25,"123456","01234565")]
 	[InlineData(enumSymbology.syUPCA,"03600029145","036000291452")]
 	[InlineData(enumSymbology.syCode39,"CODE-39","CODE-39")]
@@ -106,11 +109,13 @@ public class BarcodeTests
 	[InlineData(enumSymbology.syCode93,"CODE 93","CODE 93")]
 	[InlineData(enumSymbology.syEAN13,"590123412345","5901234123457")]
 	[InlineData(enumSymbology.syISBN,"0306406152","9780306406157")]
+	[InlineData(enumSymbology.syISBN,"080442957X","9780804429573")]
 	[InlineData(enumSymbology.syJAN13,"491234567890","4912345678904")]
+	[InlineData(enumSymbology.syJAN13,"450123456789","4501234567896")]
 	[InlineData(enumSymbology.syUPCE,"04210000526","04252614")]
 	[InlineData(enumSymbology.syMSI,"1234","12344")]
-	[InlineData(enumSymbology.sySCC14,"10012345678902","0110012345678902")]
-	[InlineData(enumSymbology.sySSCC18,"001234560000000018","00001234560000000018")]
+	[InlineData(enumSymbology.sySCC14,"10012345678902","]C10110012345678902")]
+	[InlineData(enumSymbology.sySSCC18,"001234560000000018","]C100001234560000000018")]
 	public void SavedSymbolReadsBack(enumSymbology symbology,string data,string expected)
 	{
 		Barcode barcode=new Barcode();
