@@ -584,7 +584,7 @@ namespace AltaFen
 			switch(this.symbology)
 			{
 				case 0:
-					this.a2d1265b709cbcff();
+					this.DrawCodaBar();
 					break;
 				case 1:
 					this.DrawCode11();
@@ -598,19 +598,19 @@ namespace AltaFen
 					this.DrawCode128Fixed();
 					break;
 				case 6:
-					this.bb();
+					this.DrawCode39();
 					break;
 				case 7:
-					this.bc();
+					this.DrawCode39Ext();
 					break;
 				case 8:
-					this.c24dc3dff36d323e();
+					this.DrawCode93();
 					break;
 				case 9:
 					this.DrawEan128();
 					break;
 				case 10:
-					this.ae7e52c9710b3493();
+					this.DrawEan13();
 					break;
 				case 11:
 					this.DrawEan8();
@@ -649,7 +649,7 @@ namespace AltaFen
 					this.DrawUpcA();
 					break;
 				case 23:
-					this.bn();
+					this.DrawUpcE();
 					break;
 			}
 			if(this.measureOnly)
@@ -1140,8 +1140,8 @@ namespace AltaFen
 			return System.Convert.ToChar(check+48);
 		}
 
-		private void a2d1265b709cbcff()
-		{//Codabar
+		private void DrawCodaBar()
+		{
 			char[] chars=(""+this.codaBarStartChar+this.data+this.codaBarEndChar).ToCharArray();
 			for(int i=0;i<chars.Length;i++)
 			{
@@ -1541,8 +1541,8 @@ namespace AltaFen
 			return (this.FindControlChar(start)<this.FindLowerCase(start)) ? 'A' : 'B';
 		}
 
-		private void bb()
-		{//Code 39
+		private void DrawCode39()
+		{
 			int sum=0;
 			char[] chars=this.data.ToCharArray();
 			this.DrawPattern("bwbwbwbwbw",Constants.Code39Table[43,1]+"n",0,-this.textAreaHeight);
@@ -1561,19 +1561,19 @@ namespace AltaFen
 			this.DrawPattern("bwbwbwbwb",Constants.Code39Table[43,1],0,-this.textAreaHeight);
 		}
 
-		private void bc()
-		{//Code 39 full ASCII
+		private void DrawCode39Ext()
+		{
 			string text=this.data;
 			this.data="";
 			for(int i=0;i<text.Length;i++)
 				this.data+=Constants.Code39ExtTable[text[i]];
-			this.bb();
+			this.DrawCode39();
 			this.data=text;
 			this.displayText=text;
 		}
 
-		private void c24dc3dff36d323e()
-		{//Code 93
+		private void DrawCode93()
+		{
 			int count=this.data.Length;
 			int[] values=new int[count+2];
 			char[] chars=this.data.ToCharArray();
@@ -1592,8 +1592,8 @@ namespace AltaFen
 			this.DrawPattern("bwbwbwb","1111411",0,-this.textAreaHeight);
 		}
 
-		private void ae7e52c9710b3493()
-		{//EAN-13
+		private void DrawEan13()
+		{
 			int index=0;
 			if(this.measureOnly)
 				this.data=this.data+this.CalculateCheckDigit(this.data);
@@ -1742,12 +1742,12 @@ namespace AltaFen
 				this.headerText=this.headerText+this.data.Substring(9,1);
 				this.data="978"+this.data.Substring(0,9);
 			}
-			this.ae7e52c9710b3493();
+			this.DrawEan13();
 		}
 
 		private void DrawJan13()
 		{
-			this.ae7e52c9710b3493();
+			this.DrawEan13();
 		}
 
 		private void DrawJan8()
@@ -1983,8 +1983,8 @@ namespace AltaFen
 			return null;
 		}
 
-		private void bn()
-		{//UPC-E
+		private void DrawUpcE()
+		{
 			char system=(char)(48+(int)this.upceSystem);
 			string digits=this.GetUpceDigits();
 			char check=this.CalculateCheckDigit(system+this.data.Substring(1));
