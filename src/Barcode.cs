@@ -691,7 +691,7 @@ namespace AltaFen
 			return true;
 		}
 
-		private int ecc430c11e141c68(int table,string ch)
+		private int GetCharIndex(int table,string ch)
 		{//字符在编码表中的行号，不在表中时为-1
 			string[,] rows=null;
 			switch(table)
@@ -828,7 +828,7 @@ namespace AltaFen
 				case 8:
 					for(int i=length-1;i>=0;i--)
 					{
-						if(this.ecc430c11e141c68(this.symbology,""+chars[i])<0)
+						if(this.GetCharIndex(this.symbology,""+chars[i])<0)
 						{
 							valid=false;
 							this.errorMessage="Wrong Data Format";
@@ -1064,12 +1064,12 @@ namespace AltaFen
 				string digit=""+digits[i];
 				if(parity[i]!='E')
 				{
-					int index=this.ecc430c11e141c68(46,digit);
+					int index=this.GetCharIndex(46,digit);
 					this.DrawPattern("wbwb",Constants.UPCEANOddTable[index,1],this.textFont.Height,this.textFont.Height/2-this.textAreaHeight);
 				}
 				else
 				{
-					int index=this.ecc430c11e141c68(45,digit);
+					int index=this.GetCharIndex(45,digit);
 					this.DrawPattern("wbwb",Constants.UPCEANEvenTable[index,1],this.textFont.Height,this.textFont.Height/2-this.textAreaHeight);
 				}
 				if(i<1)
@@ -1105,12 +1105,12 @@ namespace AltaFen
 				string digit=""+digits[i];
 				if(parityChars[i]!='E')
 				{
-					int index=this.ecc430c11e141c68(46,digit);
+					int index=this.GetCharIndex(46,digit);
 					this.DrawPattern("wbwb",Constants.UPCEANOddTable[index,1],this.textFont.Height,this.textFont.Height/2-this.textAreaHeight);
 				}
 				else
 				{
-					int index=this.ecc430c11e141c68(45,digit);
+					int index=this.GetCharIndex(45,digit);
 					this.DrawPattern("wbwb",Constants.UPCEANEvenTable[index,1],this.textFont.Height,this.textFont.Height/2-this.textAreaHeight);
 				}
 				if(i<4)
@@ -1145,7 +1145,7 @@ namespace AltaFen
 			char[] chars=(""+this.codaBarStartChar+this.data+this.codaBarEndChar).ToCharArray();
 			for(int i=0;i<chars.Length;i++)
 			{
-				int index=this.ecc430c11e141c68(0,""+chars[i]);
+				int index=this.GetCharIndex(0,""+chars[i]);
 				this.DrawPattern("bwbwbwbw",Constants.CodaBarTable[index,1]+"n",0,-this.textAreaHeight);
 			}
 		}
@@ -1162,7 +1162,7 @@ namespace AltaFen
 			for(int i=this.dataLength-1;i>=0;i--)
 			{
 				digit=""+chars[i];
-				sum+=this.ecc430c11e141c68(1,digit)*weight;
+				sum+=this.GetCharIndex(1,digit)*weight;
 				weight++;
 				if(weight==11)
 					weight=1;
@@ -1171,7 +1171,7 @@ namespace AltaFen
 			for(int i=0;i<this.dataLength;i++)
 			{
 				digit=""+chars[i];
-				int index=this.ecc430c11e141c68(1,digit);
+				int index=this.GetCharIndex(1,digit);
 				pattern=Constants.Code11Table[index,1]+"n";
 				this.DrawPattern("bwbwbw",pattern,0,-this.textAreaHeight);
 			}
@@ -1357,7 +1357,7 @@ namespace AltaFen
 			char[] encodedChars=encoded.ToCharArray();
 			for(int i=0;i<encoded.Length;i++)
 			{
-				int value=this.ecc430c11e141c68(2,""+encodedChars[i]);
+				int value=this.GetCharIndex(2,""+encodedChars[i]);
 				if(value>=0)
 				{
 					this.DrawPattern("bwbwbw",Constants.Code128Table[value],0,-this.textAreaHeight);
@@ -1548,7 +1548,7 @@ namespace AltaFen
 			this.DrawPattern("bwbwbwbwbw",Constants.Code39Table[43,1]+"n",0,-this.textAreaHeight);
 			for(int i=0;i<chars.Length;i++)
 			{
-				int index=this.ecc430c11e141c68(6,""+chars[i]);
+				int index=this.GetCharIndex(6,""+chars[i]);
 				this.DrawPattern("bwbwbwbwbw",Constants.Code39Table[index,1]+"n",0,-this.textAreaHeight);
 				sum+=index;
 			}
@@ -1578,7 +1578,7 @@ namespace AltaFen
 			int[] values=new int[count+2];
 			char[] chars=this.data.ToCharArray();
 			for(int i=0;i<count;i++)
-				values[i]=this.ecc430c11e141c68(8,""+chars[i]);
+				values[i]=this.GetCharIndex(8,""+chars[i]);
 			for(int maxWeight=20;maxWeight>=15;maxWeight-=5)
 			{//检验字符C的权为1至20，K的权为1至15
 				int sum=0;
@@ -1606,17 +1606,17 @@ namespace AltaFen
 				string digit=""+chars[i];
 				if(i>6)
 				{
-					index=this.ecc430c11e141c68(42,digit);
+					index=this.GetCharIndex(42,digit);
 					this.DrawPattern("bwbw",Constants.EANRightTable[index,1],0,-this.textAreaHeight);
 				}
 				else if(parity[i-1]!='E')
 				{
-					index=this.ecc430c11e141c68(40,digit);
+					index=this.GetCharIndex(40,digit);
 					this.DrawPattern("wbwb",Constants.EANLeftATable[index,1],0,-this.textAreaHeight);
 				}
 				else
 				{
-					index=this.ecc430c11e141c68(45,digit);
+					index=this.GetCharIndex(45,digit);
 					this.DrawPattern("wbwb",Constants.UPCEANEvenTable[index,1],0,-this.textAreaHeight);
 				}
 				if(i==6)
@@ -1651,12 +1651,12 @@ namespace AltaFen
 				string digit=""+chars[i];
 				if(i>3)
 				{
-					index=this.ecc430c11e141c68(42,digit);
+					index=this.GetCharIndex(42,digit);
 					this.DrawPattern("bwbw",Constants.EANRightTable[index,1],0,-this.textAreaHeight);
 				}
 				else
 				{
-					index=this.ecc430c11e141c68(40,digit);
+					index=this.GetCharIndex(40,digit);
 					this.DrawPattern("wbwb",Constants.EANLeftATable[index,1],0,-this.textAreaHeight);
 				}
 				if(i==3)
@@ -1698,9 +1698,9 @@ namespace AltaFen
 			{
 				digit=""+chars[i];
 				if(odd)
-					oddSum+=this.ecc430c11e141c68(47,digit);
+					oddSum+=this.GetCharIndex(47,digit);
 				else
-					evenSum+=this.ecc430c11e141c68(47,digit);
+					evenSum+=this.GetCharIndex(47,digit);
 				odd=!odd;
 			}
 			int check=(oddSum*3+evenSum)%10;
@@ -1714,8 +1714,8 @@ namespace AltaFen
 			}
 			for(int i=0;i<digits.Length;i+=2)
 			{
-				int barIndex=this.ecc430c11e141c68(47,""+chars[i]);
-				int spaceIndex=this.ecc430c11e141c68(47,""+chars[i+1]);
+				int barIndex=this.GetCharIndex(47,""+chars[i]);
+				int spaceIndex=this.GetCharIndex(47,""+chars[i+1]);
 				for(int k=0;k<5;k++)
 				{
 					digit=""+Constants.Table25[barIndex,1].ToCharArray()[k];
@@ -1762,7 +1762,7 @@ namespace AltaFen
 			this.dataLength=this.data.Length;
 			for(int i=0;i<this.dataLength;i++)
 			{
-				int index=this.ecc430c11e141c68(47,""+chars[i]);
+				int index=this.GetCharIndex(47,""+chars[i]);
 				string pattern=Constants.Table25[index,1];
 				pattern+="n";
 				this.DrawPattern("bwbwbw",pattern,0,-this.textAreaHeight);
@@ -1941,12 +1941,12 @@ namespace AltaFen
 				string digit=this.data.Substring(i,1);
 				if(i>5)
 				{
-					int index=this.ecc430c11e141c68(44,digit);
+					int index=this.GetCharIndex(44,digit);
 					this.DrawPattern("bwbw",Constants.UPCARightTable[index,1],0,-this.textAreaHeight);
 				}
 				else
 				{
-					int index=this.ecc430c11e141c68(43,digit);
+					int index=this.GetCharIndex(43,digit);
 					this.DrawPattern("wbwb",Constants.UPCALeftTable[index,1],0,-this.textAreaHeight);
 				}
 				if(i==5)
@@ -1996,12 +1996,12 @@ namespace AltaFen
 				string digit=digits.Substring(i,1);
 				if((parity[i]=='E')==(system=='0'))
 				{
-					int index=this.ecc430c11e141c68(45,digit);
+					int index=this.GetCharIndex(45,digit);
 					this.DrawPattern("wbwb",Constants.UPCEANEvenTable[index,1],0,-this.textAreaHeight);
 				}
 				else
 				{
-					int index=this.ecc430c11e141c68(46,digit);
+					int index=this.GetCharIndex(46,digit);
 					this.DrawPattern("wbwb",Constants.UPCEANOddTable[index,1],0,-this.textAreaHeight);
 				}
 			}
