@@ -564,10 +564,10 @@ namespace AltaFen
 			switch(this.borderStyle)
 			{
 				case enumBorderStyle.bsDashBorder:
-					this.a7a441e9d4de36b0(false);
+					this.DrawBorder(false);
 					break;
 				case enumBorderStyle.bsSolidBorder:
-					this.a7a441e9d4de36b0(true);
+					this.DrawBorder(true);
 					break;
 			}
 		}
@@ -1041,7 +1041,7 @@ namespace AltaFen
 			}
 		}
 
-		private void a7a441e9d4de36b0(bool solid)
+		private void DrawBorder(bool solid)
 		{//画边框，solid为false时为虚线
 			this.pen=new Pen(this.barColor);
 			if(!solid)
@@ -2213,10 +2213,10 @@ namespace AltaFen
 					switch(this.borderStyle)
 					{
 						case enumBorderStyle.bsDashBorder:
-							this.a7a441e9d4de36b0(false);
+							this.DrawBorder(false);
 							break;
 						case enumBorderStyle.bsSolidBorder:
-							this.a7a441e9d4de36b0(true);
+							this.DrawBorder(true);
 							break;
 					}
 				}
