@@ -674,17 +674,17 @@ namespace AltaFen
 			matrix.Dispose();
 		}
 
-		private bool IsNumeric(string e,int length)
+		private bool IsNumeric(string text,int length)
 		{
-			char[] p=e.ToCharArray();
-			if(e.Length!=length)
+			char[] chars=text.ToCharArray();
+			if(text.Length!=length)
 			{
 				if(length>0)
 					return false;
 			}
 			for(int i=length-1;i>=0;i--)
 			{
-				char ch = p[i];
+				char ch = chars[i];
 				if(ch < '0' || ch > '9')
 					return false;
 			}
@@ -1119,13 +1119,13 @@ namespace AltaFen
 			this.supplementEndX=this.currentX;
 		}
 
-		private char CalculateCheckDigit(string e)
+		private char CalculateCheckDigit(string digits)
 		{
 			bool odd=true;
 			int oddSum=0;
 			int evenSum=0;
-			char[] chars=e.ToCharArray();
-			for(int i=e.Length-1;i>=0;i--)
+			char[] chars=digits.ToCharArray();
+			for(int i=digits.Length-1;i>=0;i--)
 			{
 				char ch=chars[i];
 				if(odd)
@@ -2232,8 +2232,8 @@ namespace AltaFen
 
 		public void SaveAsImage(string FileName,System.Drawing.Imaging.ImageFormat ImgFormat)
 		{
-			System.Drawing.Bitmap p=new Bitmap(drawWidth,drawHeight,PixelFormat.Format24bppRgb);
-			this.graphics=Graphics.FromImage(p);
+			System.Drawing.Bitmap bitmap=new Bitmap(drawWidth,drawHeight,PixelFormat.Format24bppRgb);
+			this.graphics=Graphics.FromImage(bitmap);
 			this.originX=0;
 			this.originY=0;
 			try
@@ -2248,11 +2248,11 @@ namespace AltaFen
 			finally
 			{ System.GC.Collect();}
 			try
-			{ p.Save(FileName,ImgFormat);}
+			{ bitmap.Save(FileName,ImgFormat);}
 			finally
 			{
 				graphics.Dispose();
-				p.Dispose();
+				bitmap.Dispose();
 			}
 		}
 
