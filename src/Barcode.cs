@@ -47,7 +47,7 @@ namespace AltaFen
 
 		private string supplement="";//附加码
 
-		private short supplementType=(short)0;//附加码的类型
+		private short supplementType=0;//附加码的类型
 
 		private int symbology=2;//条码类型
 
@@ -231,7 +231,7 @@ namespace AltaFen
         ]
         public enumCodaBarChar CodaBarStartChar
         {
-            get{return (enumCodaBarChar)Enum.Parse(typeof(enumCodaBarChar),Convert.ToString((short)codaBarStartChar-65));}
+            get{return (enumCodaBarChar)Enum.Parse(typeof(enumCodaBarChar),Convert.ToString(codaBarStartChar-65));}
             set
             {
                 codaBarStartChar=Convert.ToChar((short)value+65);
@@ -246,7 +246,7 @@ namespace AltaFen
         ]
         public enumCodaBarChar CodaBarEndChar
         {
-            get{return (enumCodaBarChar)Enum.Parse(typeof(enumCodaBarChar),Convert.ToString((short)codaBarEndChar-65));}
+            get{return (enumCodaBarChar)Enum.Parse(typeof(enumCodaBarChar),Convert.ToString(codaBarEndChar-65));}
             set
             {
                 codaBarEndChar=Convert.ToChar((short)value+65);
@@ -512,7 +512,7 @@ namespace AltaFen
 			if(this.barHeight!=0)
 				this.barPixelHeight=(int)(float)(this.barHeight*this.crossDpi/2.54);
 			if(this.narrowBarWidth!=0)
-				this.moduleWidth=(int)((float)(this.barDpi*this.narrowBarWidth)/2.54);
+				this.moduleWidth=(int)(this.barDpi*this.narrowBarWidth/2.54);
 			this.wideBarWidth=(int)((double)this.moduleWidth*this.wideToNarrowRatio);
 			if(this.moduleWidth<=0)
 				this.moduleWidth=1;
@@ -1052,9 +1052,7 @@ namespace AltaFen
 
 		private void DrawSupplement2()
 		{
-			double start=this.currentX;
-			float gap=(float)(this.barDpi*this.supplementGap);
-			this.currentX=(int)(start+(double)(gap/2.54));
+			this.currentX=(int)(this.currentX+this.barDpi*this.supplementGap/2.54);
 			this.supplementStartX=this.currentX;
 			this.DrawPattern("bwb","112",this.textFont.Height,this.textFont.Height/2-this.textAreaHeight);
 			char[] digits=this.supplement.ToCharArray();
@@ -1096,7 +1094,7 @@ namespace AltaFen
 			string total=Convert.ToString(oddSum*3+evenSum*9,10);
 			int check=total.ToCharArray()[total.Length-1]-48;
 			string parity=Constants.Suplement5Table[check];
-			this.currentX=(int)(this.currentX+(double)((float)(this.barDpi*this.supplementGap)/2.54));
+			this.currentX=(int)(this.currentX+this.barDpi*this.supplementGap/2.54);
 			this.supplementStartX=this.currentX;
 			this.DrawPattern("bwb","112",this.textFont.Height,this.textFont.Height/2-this.textAreaHeight);
 			char[] parityChars=parity.ToCharArray();
@@ -1763,8 +1761,7 @@ namespace AltaFen
 			for(int i=0;i<this.dataLength;i++)
 			{
 				int index=this.GetCharIndex(47,""+chars[i]);
-				string pattern=Constants.Table25[index,1];
-				pattern+="n";
+				string pattern=Constants.Table25[index,1]+"n";
 				this.DrawPattern("bwbwbw",pattern,0,-this.textAreaHeight);
 			}
 			this.DrawPattern("bwbwbw","wnnnnn",0,-this.textAreaHeight);
@@ -2159,12 +2156,12 @@ namespace AltaFen
 					if(this.barHeight!=0)
 						this.barPixelHeight=(int)(float)(this.barHeight*this.crossDpi/2.54);
 					if(this.narrowBarWidth!=0)
-						this.moduleWidth=(int)((float)(this.barDpi*this.narrowBarWidth)/2.54);
+						this.moduleWidth=(int)(this.barDpi*this.narrowBarWidth/2.54);
 					this.wideBarWidth=(int)((double)this.moduleWidth*this.wideToNarrowRatio);
 					if(this.moduleWidth<=0)
 						this.moduleWidth=1;
 					if(this.wideBarWidth<=1)
-						this.wideBarWidth=(int)((double)this.moduleWidth*(double)this.wideToNarrowRatio);
+						this.wideBarWidth=(int)((double)this.moduleWidth*this.wideToNarrowRatio);
 					if(this.backBrush!=null)
 						this.backBrush.Dispose();
 					if(this.barBrush!=null)
@@ -2176,7 +2173,7 @@ namespace AltaFen
 						SizeF size=this.graphics.MeasureString(this.errorMessage,this.textFont);
 						int left=(this.drawWidth-(int)size.Width)/2;
 						int top=(this.drawHeight-(int)size.Height)/2;
-						this.graphics.DrawString(this.errorMessage,this.textFont,this.barBrush,(float)left,(float)top);
+						this.graphics.DrawString(this.errorMessage,this.textFont,this.barBrush,left,top);
 						return;
 					}
 					this.fontHeight=(int)this.textFont.GetHeight()-4;
