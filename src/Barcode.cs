@@ -581,74 +581,74 @@ namespace AltaFen
 			else
 				this.currentX=this.offsetY;
 			this.barcodeEndX=0;
-			switch(this.symbology)
+			switch((enumSymbology)this.symbology)
 			{
-				case 0:
+				case enumSymbology.syCodaBar:
 					this.DrawCodaBar();
 					break;
-				case 1:
+				case enumSymbology.syCode11:
 					this.DrawCode11();
 					break;
-				case 2:
+				case enumSymbology.syCode128:
 					this.DrawCode128Auto();
 					break;
-				case 3:
-				case 4:
-				case 5:
+				case enumSymbology.syCode128A:
+				case enumSymbology.syCode128B:
+				case enumSymbology.syCode128C:
 					this.DrawCode128Fixed();
 					break;
-				case 6:
+				case enumSymbology.syCode39:
 					this.DrawCode39();
 					break;
-				case 7:
+				case enumSymbology.syCode39Ext:
 					this.DrawCode39Ext();
 					break;
-				case 8:
+				case enumSymbology.syCode93:
 					this.DrawCode93();
 					break;
-				case 9:
+				case enumSymbology.syEAN128:
 					this.DrawEan128();
 					break;
-				case 10:
+				case enumSymbology.syEAN13:
 					this.DrawEan13();
 					break;
-				case 11:
+				case enumSymbology.syEAN8:
 					this.DrawEan8();
 					break;
-				case 12:
+				case enumSymbology.syInterleaved25:
 					this.DrawInterleaved25();
 					break;
-				case 13:
+				case enumSymbology.syISBN:
 					this.DrawIsbn();
 					break;
-				case 14:
+				case enumSymbology.syJAN13:
 					this.DrawJan13();
 					break;
-				case 15:
+				case enumSymbology.syJAN8:
 					this.DrawJan8();
 					break;
-				case 16:
+				case enumSymbology.syMatrix25:
 					this.DrawCode25();
 					break;
-				case 17:
+				case enumSymbology.syMSI:
 					this.DrawMsi();
 					break;
-				case 18:
+				case enumSymbology.syPlanet:
 					this.DrawPlanet();
 					break;
-				case 19:
+				case enumSymbology.syPostNet:
 					this.DrawPostNet();
 					break;
-				case 20:
+				case enumSymbology.sySSCC18:
 					this.DrawSscc18();
 					break;
-				case 21:
+				case enumSymbology.sySCC14:
 					this.DrawScc14();
 					break;
-				case 22:
+				case enumSymbology.syUPCA:
 					this.DrawUpcA();
 					break;
-				case 23:
+				case enumSymbology.syUPCE:
 					this.DrawUpcE();
 					break;
 			}
@@ -749,7 +749,7 @@ namespace AltaFen
 		private bool ValidateData()
 		{
 			bool valid=true;
-			if(this.supplementType>0 && (this.symbology==11 || this.symbology==22 || this.symbology==23 || this.symbology==13 || this.symbology==10))
+			if(this.supplementType>0 && (this.symbology==(int)enumSymbology.syEAN8 || this.symbology==(int)enumSymbology.syUPCA || this.symbology==(int)enumSymbology.syUPCE || this.symbology==(int)enumSymbology.syISBN || this.symbology==(int)enumSymbology.syEAN13))
 			{
 				if(this.supplementType==1)
 					valid=this.IsNumeric(this.supplement,2);
@@ -766,9 +766,9 @@ namespace AltaFen
 			}
 			int length=this.data.Length;
 			char[] chars=this.data.ToCharArray();
-			switch(this.symbology)
+			switch((enumSymbology)this.symbology)
 			{
-				case 15:
+				case enumSymbology.syJAN8:
 					valid=this.IsNumeric(this.data,7);
 					if(!valid)
 						this.errorMessage="7 digits are expected.";
@@ -778,7 +778,7 @@ namespace AltaFen
 						valid=false;
 					}
 					break;
-				case 14:
+				case enumSymbology.syJAN13:
 					valid=this.IsNumeric(this.data,12);
 					if(!valid)
 						this.errorMessage="12 digits are expected.";
@@ -788,44 +788,44 @@ namespace AltaFen
 						valid=false;
 					}
 					break;
-				case 20:
-				case 21:
+				case enumSymbology.sySSCC18:
+				case enumSymbology.sySCC14:
 					if(length%2!=0)
 					{
 						this.errorMessage="Even length message is required.";
 						valid=false;
 					}
 					break;
-				case 13:
+				case enumSymbology.syISBN:
 					valid=this.IsNumeric(this.data,10) || (length==10 && chars[9]=='X' && this.IsNumeric(this.data.Substring(0,9),9));
 					if(!valid)
 						this.errorMessage="10 digits are expected.";
 					break;
-				case 22:
-				case 23:
+				case enumSymbology.syUPCA:
+				case enumSymbology.syUPCE:
 					valid=this.IsNumeric(this.data,11);
 					if(!valid)
 						this.errorMessage="11 digits are expected.";
-					else if(this.symbology==23 && this.GetUpceDigits()==null)
+					else if(this.symbology==(int)enumSymbology.syUPCE && this.GetUpceDigits()==null)
 					{
 						this.errorMessage="No UPC-E zero suppression fits.";
 						valid=false;
 					}
 					break;
-				case 10:
+				case enumSymbology.syEAN13:
 					valid=this.IsNumeric(this.data,12);
 					if(!valid)
 						this.errorMessage="12 digits are expected.";
 					break;
-				case 11:
+				case enumSymbology.syEAN8:
 					valid=this.IsNumeric(this.data,7);
 					if(!valid)
 						this.errorMessage="7 digits are expected.";
 					break;
-				case 0:
-				case 1:
-				case 6:
-				case 8:
+				case enumSymbology.syCodaBar:
+				case enumSymbology.syCode11:
+				case enumSymbology.syCode39:
+				case enumSymbology.syCode93:
 					for(int i=length-1;i>=0;i--)
 					{
 						if(this.GetCharIndex(this.symbology,""+chars[i])<0)
@@ -836,10 +836,10 @@ namespace AltaFen
 						}
 					}
 					break;
-				case 2:
-				case 3:
-				case 4:
-				case 5:
+				case enumSymbology.syCode128:
+				case enumSymbology.syCode128A:
+				case enumSymbology.syCode128B:
+				case enumSymbology.syCode128C:
 					for(int i=length-1;i>=0;i--)
 					{
 						if(chars[i]>127)
@@ -850,11 +850,11 @@ namespace AltaFen
 						}
 					}
 					break;
-				case 12:
-				case 16:
-				case 17:
-				case 18:
-				case 19:
+				case enumSymbology.syInterleaved25:
+				case enumSymbology.syMatrix25:
+				case enumSymbology.syMSI:
+				case enumSymbology.syPlanet:
+				case enumSymbology.syPostNet:
 					valid=this.IsNumeric(this.data,length);
 					if(!valid)
 						this.errorMessage="Only numeric characters are allowed.";
@@ -903,29 +903,29 @@ namespace AltaFen
 			if(!this.showText)
 				return;
 			int textY=this.barPixelHeight+this.barTop;
-			if(this.supplementType>0 && (this.symbology==11 || this.symbology==22 || this.symbology==23 || this.symbology==13 || this.symbology==10))
+			if(this.supplementType>0 && (this.symbology==(int)enumSymbology.syEAN8 || this.symbology==(int)enumSymbology.syUPCA || this.symbology==(int)enumSymbology.syUPCE || this.symbology==(int)enumSymbology.syISBN || this.symbology==(int)enumSymbology.syEAN13))
 				this.DrawText(this.supplementStartX,this.supplementEndX,this.barTop,this.supplement,true,false);
-			if(this.symbology==13)
+			if(this.symbology==(int)enumSymbology.syISBN)
 				this.DrawText(this.barLeft,this.barcodeEndX,this.barTop-this.textFont.Height,this.headerText,false,true);
-			if(this.symbology==19)
+			if(this.symbology==(int)enumSymbology.syPostNet)
 			{
 				this.DrawText(this.barLeft,this.barcodeEndX,textY,this.displayText,false,true);
 				return;
 			}
-			if(this.symbology==13 || this.symbology==10 || this.symbology==14)
+			if(this.symbology==(int)enumSymbology.syISBN || this.symbology==(int)enumSymbology.syEAN13 || this.symbology==(int)enumSymbology.syJAN13)
 			{
 				this.DrawText(this.barLeft-charWidth,this.barLeft,textY,this.displayText.Substring(0,1),false,false);
 				this.DrawSpacedText(this.leftTextStart,this.leftTextEnd,textY,this.displayText.Substring(1,6));
 				this.DrawSpacedText(this.rightTextStart,this.rightTextEnd,textY,this.displayText.Substring(7,6));
 				return;
 			}
-			if(this.symbology==11 || this.symbology==15)
+			if(this.symbology==(int)enumSymbology.syEAN8 || this.symbology==(int)enumSymbology.syJAN8)
 			{
 				this.DrawSpacedText(this.leftTextStart,this.leftTextEnd,textY,this.displayText.Substring(0,4));
 				this.DrawSpacedText(this.rightTextStart,this.rightTextEnd,textY,this.displayText.Substring(4,4));
 				return;
 			}
-			if(this.symbology==22)
+			if(this.symbology==(int)enumSymbology.syUPCA)
 			{
 				this.DrawText(this.barLeft-charWidth,this.barLeft,textY,this.displayText.Substring(0,1),false,false);
 				this.DrawSpacedText(this.leftTextStart,this.leftTextEnd,textY,this.displayText.Substring(1,5));
@@ -933,7 +933,7 @@ namespace AltaFen
 				this.DrawText(this.barcodeEndX+3,this.barcodeEndX+3+charWidth,textY,this.displayText.Substring(11,1),true,false);
 				return;
 			}
-			if(this.symbology==23)
+			if(this.symbology==(int)enumSymbology.syUPCE)
 			{
 				this.DrawText(this.barLeft-charWidth,this.barLeft,textY,this.displayText.Substring(0,1),false,false);
 				this.DrawSpacedText(this.leftTextStart,this.rightTextEnd,textY,this.displayText.Substring(1,6));
@@ -1189,7 +1189,7 @@ namespace AltaFen
 			int count=this.data.Length;
 			int sum=0;
 			char[] chars=this.data.ToCharArray();
-			if(this.symbology==3)
+			if(this.symbology==(int)enumSymbology.syCode128A)
 			{
 				for(int i=0;i<=count-1;i++)
 				{
@@ -1206,7 +1206,7 @@ namespace AltaFen
 				this.DrawPattern("bwbwbw","211412",0,-this.textAreaHeight);
 				sum=103;
 			}
-			else if(this.symbology==4)
+			else if(this.symbology==(int)enumSymbology.syCode128B)
 			{
 				for(int i=0;i<=count-1;i++)
 				{
@@ -1220,7 +1220,7 @@ namespace AltaFen
 				this.DrawPattern("bwbwbw","211214",0,-this.textAreaHeight);
 				sum=104;
 			}
-			else if(this.symbology==5)
+			else if(this.symbology==(int)enumSymbology.syCode128C)
 			{
 				int i=0;
 				int n=0;
