@@ -751,15 +751,15 @@ namespace AltaFen
 			bool valid=true;
 			if(this.supplementType>0 && (this.symbology==(int)enumSymbology.syEAN8 || this.symbology==(int)enumSymbology.syUPCA || this.symbology==(int)enumSymbology.syUPCE || this.symbology==(int)enumSymbology.syISBN || this.symbology==(int)enumSymbology.syEAN13))
 			{
-				if(this.supplementType==1)
+				if(this.supplementType==(int)enumSupplement.spSupplement2)
 					valid=this.IsNumeric(this.supplement,2);
-				else if(this.supplementType==2)
+				else if(this.supplementType==(int)enumSupplement.spSupplement5)
 					valid=this.IsNumeric(this.supplement,5);
 				if(!valid)
 				{
-					if(this.supplementType==1)
+					if(this.supplementType==(int)enumSupplement.spSupplement2)
 						this.errorMessage="Wrong Supplement 2";
-					else if(this.supplementType==2)
+					else if(this.supplementType==(int)enumSupplement.spSupplement5)
 						this.errorMessage="Wrong Supplement 5";
 					return false;
 				}
@@ -1627,12 +1627,12 @@ namespace AltaFen
 			this.rightTextEnd=this.currentX;
 			this.DrawPattern("bwb","nnn",0,this.textFont.Height/2-this.textAreaHeight);
 			this.barcodeEndX=this.currentX;
-			if(this.supplementType==1)
+			if(this.supplementType==(int)enumSupplement.spSupplement2)
 			{
 				this.DrawSupplement2();
 				return;
 			}
-			if(this.supplementType==2)
+			if(this.supplementType==(int)enumSupplement.spSupplement5)
 				this.DrawSupplement5();
 		}
 
@@ -1667,12 +1667,12 @@ namespace AltaFen
 			this.rightTextEnd=this.currentX;
 			this.DrawPattern("bwb","nnn",0,this.textFont.Height/2-this.textAreaHeight);
 			this.barcodeEndX=this.currentX;
-			if(this.supplementType==1)
+			if(this.supplementType==(int)enumSupplement.spSupplement2)
 			{
 				this.DrawSupplement2();
 				return;
 			}
-			if(this.supplementType==2)
+			if(this.supplementType==(int)enumSupplement.spSupplement5)
 				this.DrawSupplement5();
 		}
 
@@ -1956,12 +1956,12 @@ namespace AltaFen
 			this.rightTextEnd=this.currentX;
 			this.DrawPattern("bwb","nnn",0,this.textFont.Height/2-this.textAreaHeight);
 			this.barcodeEndX=this.currentX;
-			if(this.supplementType==1)
+			if(this.supplementType==(int)enumSupplement.spSupplement2)
 			{
 				this.DrawSupplement2();
 				return;
 			}
-			if(this.supplementType==2)
+			if(this.supplementType==(int)enumSupplement.spSupplement5)
 				this.DrawSupplement5();
 		}
 
@@ -2007,12 +2007,12 @@ namespace AltaFen
 			this.barcodeEndX=this.currentX;
 			if(!this.measureOnly)
 				this.displayText=system+digits+check;
-			if(this.supplementType==1)
+			if(this.supplementType==(int)enumSupplement.spSupplement2)
 			{
 				this.DrawSupplement2();
 				return;
 			}
-			if(this.supplementType==2)
+			if(this.supplementType==(int)enumSupplement.spSupplement5)
 				this.DrawSupplement5();
 		}
 
