@@ -49,7 +49,7 @@ namespace AltaFen
 
 		private short supplementType=0;//附加码的类型
 
-		private int symbology=2;//条码类型
+		private int symbology=(int)enumSymbology.syCode128;//条码类型
 
 		private enumUPCESystem upceSystem=enumUPCESystem.ustSystem0;//UPCE的编码系统
 
